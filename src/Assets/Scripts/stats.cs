@@ -11,6 +11,9 @@ public class stats : MonoBehaviour
         GameVar.population = 0; 
         GameVar.money = 100;
         GameVar.income = 0; 
+        GameVar.Turn = 0;
+        GameVar.score = 0;
+        GameVar.JobsOpen = 0;
 	}
 
     // Update is called once per frame
