@@ -54,9 +54,14 @@ public class PlayerTests
         Assert.Equal("ca", map[10][10]);
         Assert.All(new[] { map[9][10], map[11][10], map[10][9], map[10][11] }, code => Assert.Equal("g", code));
         Assert.All(map.SelectMany(row => row), code => Assert.Contains(code, new[] { "wa", "g", "ca" }));
+        AssertEachCellDrawnByOneTileOfItsCode();
+    }
+
+    static void AssertEachCellDrawnByOneTileOfItsCode()
+    {
         Transform[] tiles = Engine.Objects.Where(o => o.GetComponent<SelectTile>() != null).Select(o => o.transform).ToArray();
         Assert.Equal(400, tiles.Select(t => (t.position.x, t.position.z)).Distinct().Count());
-        Assert.All(tiles, t => Assert.Equal(map[(int)t.position.x / 2][(int)t.position.z / 2], t.gameObject.name));
+        Assert.All(tiles, t => Assert.Equal(GameVar.MapArray[(int)t.position.x / 2][(int)t.position.z / 2], t.gameObject.name));
         Assert.All(tiles, t => Assert.Equal(0, t.position.y));
     }
 
@@ -103,7 +108,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void NextTurnPaysTheIncomeAndTheLastTurnEndsTheGame()
+    public void NextTurnPaysTheIncomeAndTheLastTurnEndsTheGameForANewOne()
     {
         Play("click NewGameButton", "tap 11 10", "click Button1", "tap 9 10", "click Button2", "click NextTurnBtn");
         Assert.Equal("$90 ($10/turn)", Text("MoneyText"));
@@ -113,6 +118,33 @@ public class PlayerTests
         Assert.Equal("score\n20\nincome\n10\npopulation\n10\nMoney left over\n270\n", Text("EndGameText"));
         Type("click Exit");
         Assert.Equal("MenuScene", Engine.Scene);
+        Type("click NewGameButton");
+        Assert.Equal("Turn 0 of 20", Text("TurnText"));
+        Assert.Equal("Score: 0", Text("LevelText"));
+    }
+
+    [Fact]
+    public void LoadGameBringsBackTheGameSavedAtNextTurn()
+    {
+        Play("click NewGameButton", "tap 11 10", "click Button1", "click Button1", "click NextTurnBtn", "click MenuButton");
+        string[][] map = GameVar.MapArray.Select(row => row.ToArray()).ToArray();
+        Type("click NewGameButton", "click MenuButton", "click LoadGameButton");
+        Assert.Equal(map, GameVar.MapArray);
+        Assert.Equal("f2", map[11][10]);
+        AssertEachCellDrawnByOneTileOfItsCode();
+        Assert.Equal("$70 ($0/turn)", Text("MoneyText"));
+        Assert.Equal("Turn 1 of 20", Text("TurnText"));
+    }
+
+    [Fact]
+    public void LoadGameWithNoSavedGameStartsANewOne()
+    {
+        Play("click NewGameButton", "tap 11 10", "click Button1", "click MenuButton");
+        File.Delete("PlayerPrefs.txt");
+        Type("click LoadGameButton");
+        Assert.Equal("Game", Engine.Scene);
+        Assert.Equal("ca", GameVar.MapArray[10][10]);
+        Assert.Equal("$100 ($0/turn)", Text("MoneyText"));
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 // Stands in for Unity's player loop, input, physics and services; Engine is the host's side of it.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine.EventSystems;
@@ -135,6 +136,35 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
+    }
+
+    // kept in a plain file in the working folder, so that what one run sets the next one reads
+    public static class PlayerPrefs
+    {
+        const string path = "PlayerPrefs.txt";
+
+        static Dictionary<string, string> Read()
+        {
+            return File.Exists(path) ? File.ReadAllLines(path).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => p[1]) : new Dictionary<string, string>();
+        }
+
+        public static bool HasKey(string key) { return Read().ContainsKey(key); }
+        public static string GetString(string key) { return Read().GetValueOrDefault(key, ""); }
+
+        public static int GetInt(string key)
+        {
+            int.TryParse(GetString(key), out int value);
+            return value;
+        }
+
+        public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
+
+        public static void SetString(string key, string value)
+        {
+            Dictionary<string, string> prefs = Read();
+            prefs[key] = value;
+            File.WriteAllLines(path, prefs.Select(p => p.Key + "\t" + p.Value));
+        }
     }
 
     public static class Application

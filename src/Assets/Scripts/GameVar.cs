@@ -18,4 +18,46 @@ public class GameVar : MonoBehaviour
     public static int Turn;
     public static int MaxTurns;
     public static int JobsOpen;
+
+    public static void Save()
+    {
+        string map = "";
+        for (int i = 0; i < Length; i++)
+        {
+            map += string.Join(",", MapArray[i]) + ";";
+        }
+        PlayerPrefs.SetString("MapArray", map);
+        PlayerPrefs.SetInt("Length", Length);
+        PlayerPrefs.SetInt("Width", Width);
+        PlayerPrefs.SetInt("money", money);
+        PlayerPrefs.SetInt("income", income);
+        PlayerPrefs.SetInt("population", population);
+        PlayerPrefs.SetInt("JobsOpen", JobsOpen);
+        PlayerPrefs.SetInt("score", score);
+        PlayerPrefs.SetInt("Turn", Turn);
+    }
+
+    // false when there is no saved game
+    public static bool Load()
+    {
+        if (PlayerPrefs.HasKey("MapArray") == false)
+        {
+            return false;
+        }
+        Length = PlayerPrefs.GetInt("Length");
+        Width = PlayerPrefs.GetInt("Width");
+        string[] rows = PlayerPrefs.GetString("MapArray").Split(';');
+        MapArray = new string[Length][];
+        for (int i = 0; i < Length; i++)
+        {
+            MapArray[i] = rows[i].Split(',');
+        }
+        money = PlayerPrefs.GetInt("money");
+        income = PlayerPrefs.GetInt("income");
+        population = PlayerPrefs.GetInt("population");
+        JobsOpen = PlayerPrefs.GetInt("JobsOpen");
+        score = PlayerPrefs.GetInt("score");
+        Turn = PlayerPrefs.GetInt("Turn");
+        return true;
+    }
 }

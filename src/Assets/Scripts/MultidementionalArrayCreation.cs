@@ -14,6 +14,12 @@ public class MultidementionalArrayCreation : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
+        GameVar.LoadGame = GameVar.LoadGame && GameVar.Load();
+        if (GameVar.LoadGame)
+        {
+            SceneManager.LoadScene("Game");
+            return;
+        }
         GameVar.Length = Length;
         GameVar.Width = Width; 
         DisplayText.text = "Building base world";

@@ -20,6 +20,7 @@ public class NextTurn : MonoBehaviour
         if(GameVar.Turn < GameVar.MaxTurns)
         {
             GameVar.money += GameVar.income;
+            GameVar.Save();
         }
         else
         {

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class islandBuilder : MonoBehaviour {
     public GameObject Grass, Water, Castle, SmallHouses, Farm;
+    public GameObject Farm2, Houses2, Appartments1, TextileMill, ClothingFactory, Mine, Mine2, Refinery;
 
 
 
@@ -42,12 +43,27 @@ public class islandBuilder : MonoBehaviour {
                 {
                     GameObject OBJ = Instantiate(Water, transform.position, transform.rotation);
                 }
+                Draw("f2", Farm2, i, j);
+                Draw("r2", Houses2, i, j);
+                Draw("ra1", Appartments1, i, j);
+                Draw("tm", TextileMill, i, j);
+                Draw("cf", ClothingFactory, i, j);
+                Draw("ma", Mine, i, j);
+                Draw("m2", Mine2, i, j);
+                Draw("or", Refinery, i, j);
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 2);
 
             }
             transform.position = new Vector3(transform.position.x + 2, transform.position.y, 0);
         }
     }	
+    void Draw(string key, GameObject prefab, int i, int j)
+    {
+        if (GameVar.MapArray[i][j] == key)
+        {
+            GameObject OBJ = Instantiate(prefab, transform.position, transform.rotation);
+        }
+    }
 	// Update is called once per frame
 	void Update ()
     {

@@ -8,6 +8,10 @@ public class stats : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
+        if (GameVar.LoadGame)
+        {
+            return;
+        }
         GameVar.population = 0; 
         GameVar.money = 100;
         GameVar.income = 0; 
