@@ -158,7 +158,7 @@ public static class Player
                     Engine.Send(panel, EventTriggerType.PointerEnter, new PointerEventData());
                 }
                 Press(true, 1);
-                Engine.Mouse(mouse, false);
+                Press(false, 0);
                 button.onClick.Invoke();
                 if (panel != null)
                 {

@@ -29,7 +29,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject gameObject = obj as GameObject ?? (obj as Component).gameObject;
+            GameObject gameObject = (GameObject)obj;
             gameObject.live = false;
             Engine.objects.Remove(gameObject);
         }
