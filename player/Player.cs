@@ -71,7 +71,7 @@ public static class Player
             camera.Sensitivity = 10;
             camera.transform.position = new Vector3(20, 20, 0);
             Add(typeof(sliderEnabled), "SliderEnabled");
-            Add(typeof(eactivateOnPlay), "OnPlay");
+            Add(typeof(deactivateOnPlay), "OnPlay");
         });
         Engine.Register("SettingsScene", () =>
         {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class eactivateOnPlay : MonoBehaviour
+public class deactivateOnPlay : MonoBehaviour
 {
     public GameObject Island;
 
