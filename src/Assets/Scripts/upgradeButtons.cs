@@ -9,8 +9,8 @@ public class upgradeButtons : MonoBehaviour {
     public GameObject Farm, Houses, Farm2, Houses2, Appartments1, TextileMill, ClothingFactory, Mine, Mine2,Refinery;
     public string TileType;                                          
     Vector3 tilePos;             
-    bool HMm;                   
-    Vector2 st;
+    bool tileSelected;                   
+    Vector2 selected;
     string[] FarmCodes, FarmNeeders, TextileMills, TextileMillNeeders, Mines, MineNeeders;               
     List<Collider> colliders = new List<Collider>();
     public List<Collider> GetColliders()
@@ -40,8 +40,8 @@ public class upgradeButtons : MonoBehaviour {
     // Update is called once per frame
     void Update ()
     {
-        HMm = GameVar.TileSelected; 
-        st = GameVar.Selected;
+        tileSelected = GameVar.TileSelected; 
+        selected = GameVar.Selected;
         TileType = GameVar.MapArray[Mathf.RoundToInt(GameVar.Selected.x)][Mathf.RoundToInt(GameVar.Selected.y)];
         tilePos = new Vector3(GameVar.Selected.x *2, 0, GameVar.Selected.y *2);
 
@@ -118,13 +118,13 @@ public class upgradeButtons : MonoBehaviour {
         }
     }
 
-    void ShopIf(string key, int cost, GameObject prefab, string newKey, string[] neededkey, string[] Class, string NeededClass)
+    void ShopIf(string key, int cost, GameObject prefab, string newKey, string[] neededkey, string[] needers, string NeededClass)
     {
         if (TileType == key)
         {
             if (GameVar.money == cost || GameVar.money > cost)
             {
-                if (arraycontains(GameVar.MapArray, neededkey) > arraycontains(GameVar.MapArray, Class))
+                if (CountTiles(GameVar.MapArray, neededkey) > CountTiles(GameVar.MapArray, needers))
                 {
                     UpgradeSound.Play();
                     GameVar.money -= cost;
@@ -224,7 +224,7 @@ public class upgradeButtons : MonoBehaviour {
         }
     }
 
-    int arraycontains(string[][] data, string[] key)
+    int CountTiles(string[][] data, string[] key)
     {
         int res = 0; 
         for (int i = 0; i < GameVar.Length; i++)
