@@ -17,31 +17,31 @@ public class islandBuilder : MonoBehaviour {
             {
                 if (GameVar.MapArray[i][j] == "wa")
                 {
-                    GameObject OBJ = Instantiate(Water, transform.position, transform.rotation);
+                    Instantiate(Water, transform.position, transform.rotation);
                 }
                 if (GameVar.MapArray[i][j] == "g")
                 {
-                    GameObject OBJ = Instantiate(Grass, transform.position, transform.rotation);
+                    Instantiate(Grass, transform.position, transform.rotation);
                 }
                 if (GameVar.MapArray[i][j] == "ca")
                 {
-                    GameObject OBJ = Instantiate(Castle, transform.position, transform.rotation);
+                    Instantiate(Castle, transform.position, transform.rotation);
                 }
                 if (GameVar.MapArray[i][j] == "fa")
                 {
-                    GameObject OBJ = Instantiate(Farm, transform.position, transform.rotation);
+                    Instantiate(Farm, transform.position, transform.rotation);
                 }
                 if (GameVar.MapArray[i][j] == "ra")
                 {
-                    GameObject OBJ = Instantiate(SmallHouses, transform.position, transform.rotation);
+                    Instantiate(SmallHouses, transform.position, transform.rotation);
                 }
                 if (GameVar.MapArray[i][j] == "h")
                 {
-                    GameObject OBJ = Instantiate(Water, transform.position, transform.rotation);
+                    Instantiate(Water, transform.position, transform.rotation);
                 }
                 if (GameVar.MapArray[i][j] == "i")
                 {
-                    GameObject OBJ = Instantiate(Water, transform.position, transform.rotation);
+                    Instantiate(Water, transform.position, transform.rotation);
                 }
                 Draw("f2", Farm2, i, j);
                 Draw("r2", Houses2, i, j);
@@ -61,7 +61,7 @@ public class islandBuilder : MonoBehaviour {
     {
         if (GameVar.MapArray[i][j] == key)
         {
-            GameObject OBJ = Instantiate(prefab, transform.position, transform.rotation);
+            Instantiate(prefab, transform.position, transform.rotation);
         }
     }
 	// Update is called once per frame

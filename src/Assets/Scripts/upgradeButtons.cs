@@ -105,7 +105,7 @@ public class upgradeButtons : MonoBehaviour {
                     }
                     ++i;
                 }
-                GameObject OBJ = Instantiate(prefab, transform.position, transform.rotation);
+                Instantiate(prefab, transform.position, transform.rotation);
                 GameVar.MapArray[Mathf.RoundToInt(GameVar.Selected.x)][Mathf.RoundToInt(GameVar.Selected.y)] = newKey;
                 CalculateIncome();
             }
@@ -139,7 +139,7 @@ public class upgradeButtons : MonoBehaviour {
                         }
                         ++i;
                     }
-                    GameObject OBJ = Instantiate(prefab, transform.position, transform.rotation);
+                    Instantiate(prefab, transform.position, transform.rotation);
                     GameVar.MapArray[Mathf.RoundToInt(GameVar.Selected.x)][Mathf.RoundToInt(GameVar.Selected.y)] = newKey;
                     CalculateIncome();
                 }
